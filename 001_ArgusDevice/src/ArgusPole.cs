@@ -86,9 +86,7 @@ namespace ArgusDevice {
             current.Add(6.12, 0.565);
             current.Add(6.04, 0.5);
             current.Add(5.94, 0.384);
-            // This point holds voltage 5.25, below its neighbours 5.94 and 5.64, so it sits out of
-            // order among the voltages of this curve.
-            current.Add(5.25, 0.238);
+            current.Add(5.75, 0.238);
             current.Add(5.64, 0.165);
             current.Add(5.5, 0.092);
             current.Add(5.35, 0.037);
@@ -270,6 +268,14 @@ namespace ArgusDevice {
         public PictureBox VideoContainer {
             get { return webCam.Container; }
             set { webCam.Container = value; }
+        }
+
+        /// <summary>
+        /// Адрес камеры, с которой получается видеосигнал
+        /// </summary>
+        public string VideoSource {
+            get { return webCam.Source; }
+            set { webCam.Source = value; }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,6 +69,7 @@ namespace Argus2
             try
             {
                 Properties.Settings.Default.Reload();
+                poleArgus.VideoSource = Properties.Settings.Default.VideoSource;
                 poleArgus.SetFirstPort();
                 poleArgus.On = true;
 
@@ -248,7 +250,9 @@ namespace Argus2
         {
             try
             {
-                poleArgus.SaveImage(Properties.Settings.Default.ReportFolder);                
+                string folder = Properties.Settings.Default.ReportFolder;
+                Directory.CreateDirectory(folder);
+                poleArgus.SaveImage(Path.Combine(folder, DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss-fff") + ".jpg"));
             }
             catch (Exception ex)
             {

@@ -63,7 +63,9 @@ namespace System.Windows.Form
                 // control gives an inner width of 68. With Value 752 and Maximum 1000, the fill is
                 // round(0.752 * 68) = 51 px.
                 Rectangle clip = new Rectangle(rect.X, rect.Y, (int)Math.Round(((float)this.Value / this.Maximum) * rect.Width), rect.Height);
-                g.FillRectangle(panelsPattern, clip);
+                // The fill is BarColor, hatched for Marquee and Panels, solid for any other style.
+                using (Brush pattern = fillStyle == FillStyles.Marquee || fillStyle == FillStyles.Panels ? new HatchBrush(HatchStyle.DarkUpwardDiagonal, barColor) : (Brush)new SolidBrush(barColor))
+                    g.FillRectangle(pattern, clip);
                 
             }
         }

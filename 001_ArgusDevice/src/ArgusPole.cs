@@ -18,6 +18,7 @@ namespace ArgusDevice {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing) webCam.Dispose();
             base.Dispose(disposing);
         }
 
@@ -243,9 +244,8 @@ namespace ArgusDevice {
         /// Освобождает все занятые ресурсы
         /// </summary>
         public new void Dispose() {
-            // Hides Component.Dispose rather than overriding it, so the webcam is released only
-            // when Dispose is called through an ArgusPole reference.
-            webCam.Dispose();
+            // The webcam is released in Dispose(bool), which Component.Dispose calls through any
+            // reference.
             base.Dispose();
         }
 

@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Net;
 using System.Text;
+using System.Threading;
 using ArgusDevice;
 using Xunit;
 
@@ -67,6 +69,19 @@ namespace ArgusTests
         {
             using (ArgusPole pole = new ArgusPole { VideoSource = "http://127.0.0.1:" + StandIn.FreePort() + "/" })
                 Assert.Throws<WebException>(() => pole.StartCamera());
+        }
+
+        [Fact]
+        public void DisposedPoleStopsVideo()
+        {
+            ArgusPole pole = new ArgusPole { PortName = StandIn.Shared.Link, VideoSource = "http://127.0.0.1:8080/" };
+            using (Container container = new Container())
+            {
+                container.Add(pole);
+                pole.StartCamera();
+            }
+            // Контейнер освобождает столб через Component.Dispose, а с ним и видеопоток
+            Assert.Null(StandIn.Field<Thread>(StandIn.Field<WebCam>(pole, "webCam"), "worker"));
         }
     }
 }

@@ -42,6 +42,14 @@ namespace System.Windows.Form
         private FillStyles fillStyle = FillStyles.Solid;
 
         /// <summary>
+        /// Создать полосу, которая рисует себя сама
+        /// </summary>
+        public ColorProgressBar()
+        {
+            this.SetStyle(ControlStyles.UserPaint, true);
+        }
+
+        /// <summary>
         /// Master paint method 
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
@@ -78,6 +86,20 @@ namespace System.Windows.Form
         private SolidBrush solidPattern = new SolidBrush(Color.FromArgb(23, 23, 23));
         private HatchBrush marqueePattern = new HatchBrush(HatchStyle.DarkUpwardDiagonal, Color.FromArgb(50, 50, 50));
         private HatchBrush panelsPattern = new HatchBrush(HatchStyle.DarkUpwardDiagonal, Color.FromArgb(23, 23, 23));
+
+        /// <summary>
+        /// Освобождает кисти вместе с полосой
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                solidPattern.Dispose();
+                marqueePattern.Dispose();
+                panelsPattern.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         
 
         /// <summary>

@@ -74,10 +74,11 @@ namespace ArgusTests
         [Fact]
         public void DisposedPoleStopsVideo()
         {
-            ArgusPole pole = new ArgusPole { PortName = StandIn.Shared.Link, VideoSource = "http://127.0.0.1:8080/" };
+            ArgusPole pole;
             using (Container container = new Container())
             {
-                container.Add(pole);
+                // Как в CameraForm: столб в контейнере формы, камера общего эмулятора
+                pole = new ArgusPole(container) { PortName = StandIn.Shared.Link, VideoSource = "http://127.0.0.1:8080/" };
                 pole.StartCamera();
             }
             // Контейнер освобождает столб через Component.Dispose, а с ним и видеопоток

@@ -368,23 +368,21 @@ namespace ArgusDevice {
                 // Reads three separate bytes into a 24-bit value, high byte first; each read is
                 // its own serial exchange.
                 int exposure = (ReadByte(Read_ExpH_All) << 8 | ReadByte(Read_ExpM_All)) << 8 | ReadByte(Read_ExpL_All);
-                float exp = exposure;
                 // Units: 256 counts make one line of 75.2 microseconds. For example, raw 0x010000
                 // is 256 lines, giving about 0.01925 s.
-                return exp * 0.752 / 256 / 10000;
+                return exposure * 0.752 / 256 / 10000;
             }
             set {
                 if (value > MaxExposure || value < MinExposure) throw new System.ArgumentOutOfRangeException();
                 // Reverses the getter: 0.01 s comes to about 34043 counts. Only the high and
                 // middle bytes are sent and the low byte is written as zero, so precision is 256
                 // counts.
-                double exposure = value * 10000 / 0.752 * 256;
-                int exp = Convert.ToInt32(exposure);
+                int exp = Convert.ToInt32(value * 10000 / 0.752 * 256);
                 // These masks pick bits 16 to 23 and bits 8 to 15. The MaxExposure limit keeps the
                 // high byte within one byte.
                 SetRegister(GetBytes(WriteAllCams, IntLinesH, Convert.ToByte((exp & 16711680) >> 16)));
                 SetRegister(GetBytes(WriteAllCams, IntLinesM, Convert.ToByte((exp & 65280) >> 8)));
-                SetRegister(GetBytes(WriteAllCams, IntLinesL, Convert.ToByte(0)));
+                SetRegister(GetBytes(WriteAllCams, IntLinesL, 0));
             }
         }
 
@@ -522,8 +520,7 @@ namespace ArgusDevice {
             exposure |= (ReadByte(GetBytes(AddCameraNum(Read_ExpM_All[0], camera), Read_ExpM_All[1], Read_ExpM_All[2])));
             exposure <<= 8;
             exposure |= (ReadByte(GetBytes(AddCameraNum(Read_ExpL_All[0], camera), Read_ExpL_All[1], Read_ExpL_All[2])));
-            float exp = exposure;
-            return exp * 0.752 / 256 / 10000;
+            return exposure * 0.752 / 256 / 10000;
         }
 
         /// <summary>
@@ -606,10 +603,10 @@ namespace ArgusDevice {
             // Cam3 uses 24, which is 8 | 16, so the camera number sits in bits 3 to 5 as a value
             // from 1 to 4. Any value outside the enum leaves the command addressed to all cameras.
             switch (camera) {
-                case Camera.Cam1: return (byte)(cmd | (byte)8);
-                case Camera.Cam2: return (byte)(cmd | (byte)16);
-                case Camera.Cam3: return (byte)(cmd | (byte)24);
-                case Camera.Cam4: return (byte)(cmd | (byte)32);
+                case Camera.Cam1: return (byte)(cmd | 8);
+                case Camera.Cam2: return (byte)(cmd | 16);
+                case Camera.Cam3: return (byte)(cmd | 24);
+                case Camera.Cam4: return (byte)(cmd | 32);
                 default: return cmd;
             }
         }

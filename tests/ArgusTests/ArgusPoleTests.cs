@@ -78,7 +78,7 @@ namespace ArgusTests
             using (Container container = new Container())
             {
                 // Как в CameraForm: столб в контейнере формы, камера общего эмулятора
-                pole = new ArgusPole(container) { PortName = StandIn.Shared.Link, VideoSource = "http://127.0.0.1:8080/" };
+                pole = new ArgusPole(container) { PortName = StandIn.Shared.Link, VideoSource = Argus2.Properties.Settings.Default.VideoSource };
                 pole.StartCamera();
             }
             // Контейнер освобождает столб через Component.Dispose, а с ним и видеопоток
